@@ -24,12 +24,12 @@ namespace CustomAggregateFunctionSL
         public MainPage()
         {
             InitializeComponent();
-            var testSourse = new List<Item>();
-            testSourse.Add(new Item() { DocNum = 122, QTY_MP = 0, QTY_T = 0,Type="IP" });
-            testSourse.Add(new Item() { DocNum = 122, QTY_MP = 12, QTY_T = 12, Type = "P" });
-            testSourse.Add(new Item() { DocNum = 122, QTY_MP = 0, QTY_T = 0, Type = "IR" });
-            testSourse.Add(new Item() { DocNum = 122, QTY_MP = 0, QTY_T = 12, Type = "R" });
-            this.RadGridView1.ItemsSource = testSourse;
+            var testSource = new List<Item>();
+            testSource.Add(new Item() { DocNum = 122, QTY_MP = 0, QTY_T = 0,Type="IP" });
+            testSource.Add(new Item() { DocNum = 122, QTY_MP = 12, QTY_T = 12, Type = "P" });
+            testSource.Add(new Item() { DocNum = 122, QTY_MP = 0, QTY_T = 0, Type = "IR" });
+            testSource.Add(new Item() { DocNum = 122, QTY_MP = 0, QTY_T = 12, Type = "R" });
+            this.RadGridView1.ItemsSource = testSource;
             GroupDescriptor groupDescriptor = new GroupDescriptor();
             groupDescriptor.Member = "DocNum";
             groupDescriptor.AggregateFunctions.Add(new AggregateFunction_MP_For_P());
