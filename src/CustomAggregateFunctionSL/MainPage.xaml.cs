@@ -105,23 +105,19 @@ namespace CustomAggregateFunctionSL
     {
         public static double MP_For_P<TSource>(IEnumerable<MainPage.Item> source)
         {
-            var n = source.Where((i) => i.Type == "P").Sum((i) => i.QTY_MP);
-            return n;
+            return source.Where((i) => i.Type == "P").Sum((i) => i.QTY_MP);
         }
         public static double T_For_P<TSource>(IEnumerable<MainPage.Item> source)
         {
-            var n = source.Where((i) => i.Type == "P").Sum((i) => i.QTY_T);
-            return n;
+            return source.Where((i) => i.Type == "P").Sum((i) => i.QTY_T);
         }
         public static double MP_For_R<TSource>(IEnumerable<MainPage.Item> source)
         {
-            var n = source.Where((i) => i.Type == "R").Sum((i) => i.QTY_MP);
-            return n;
+            return source.Where((i) => i.Type == "R").Sum((i) => i.QTY_MP);
         }
         public static double T_For_R<TSource>(IEnumerable<MainPage.Item> source)
         {
-            var n = source.Where((i) => i.Type == "R").Sum((i) => i.QTY_T);
-            return n;
+            return source.Where((i) => i.Type == "R").Sum((i) => i.QTY_T);
         }
     }
 
